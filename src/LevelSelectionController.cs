@@ -44,6 +44,7 @@ public class LevelSelectionController : MonoBehaviour {
 
     public void levelbtnClick(int levelnumber) {
         Global.currentLevel = levelnumber;
+        PlayerPrefs.SetInt("LevelID", levelnumber);
         SceneManager.LoadScene(scene_Name);
         // LoadScene completes next frame, so this still shows.
         loadingImg.SetActive(true);

@@ -140,4 +140,72 @@ public class GameTests
         Assert.Equal("Menu", SceneManager.GetActiveScene().name);
         Assert.Equal(3, ads.interstitialsAsked);
     }
+
+    static LevelSelectionController Menu() {
+        SceneManager.LoadScene("Menu");
+        var menu = new GameObject().AddComponent<LevelSelectionController>();
+        menu.scene_Name = "Game";
+        menu.levels = new Button[5];
+        menu.lockimgelist = new GameObject[5];
+        for (int i = 0; i < 5; i++) {
+            menu.levels[i] = new GameObject().AddComponent<Button>();
+            menu.levels[i].interactable = false;
+            menu.lockimgelist[i] = new GameObject();
+        }
+        menu.loadingImg = new GameObject();
+        menu.loadingImg.SetActive(false);
+        return menu;
+    }
+
+    static LevelLoader Loader() {
+        var loader = new GameObject().AddComponent<LevelLoader>();
+        var parent = new GameObject().transform;
+        loader.Levels = new GameObject[5];
+        for (int i = 0; i < 5; i++) {
+            loader.Levels[i] = new GameObject();
+            loader.Levels[i].SetActive(false);
+            loader.Levels[i].transform.parent = parent;
+            for (int n = 0; n <= i; n++)
+                new GameObject { tag = "Item" }.transform.parent = loader.Levels[i].transform;
+        }
+        return loader;
+    }
+
+    [Fact]
+    public void TheMenuOpensTheUnlockedLevels() {
+        PlayerPrefs.SetInt("MissionUnlock", 2);
+        var menu = Menu();
+        menu.gameObject.SendMessage("Start");
+        Assert.Equal(new[] { true, true, true, false, false }, menu.levels.Select(b => b.interactable));
+        Assert.Equal(new[] { false, false, false, true, true }, menu.lockimgelist.Select(l => l.activeSelf));
+
+        PlayerPrefs.SetInt("MissionUnlock", 5);
+        menu.ulocklevel();
+        Assert.False(menu.levels[3].interactable);
+        PlayerPrefs.SetInt("MissionUnlock", 4);
+        menu.ulocklevel();
+        Assert.All(menu.levels, b => Assert.True(b.interactable));
+        Assert.All(menu.lockimgelist, l => Assert.False(l.activeSelf));
+
+        menu.levelbtnClick(2);
+        Assert.Equal(2, Global.currentLevel);
+        Assert.Equal("Game", SceneManager.GetActiveScene().name);
+        Assert.True(menu.loadingImg.activeSelf);
+    }
+
+    [Fact]
+    public void TheLoaderActivatesThePickedLevel() {
+        Menu().levelbtnClick(3);
+        var loader = Loader();
+        loader.gameObject.SendMessage("Start");
+        Assert.True(loader.Levels[3].activeSelf);
+        Assert.False(loader.Levels[0].activeSelf);
+        Assert.Null(loader.Levels[3].transform.parent);
+        Assert.Equal(4, ItemManager.TotalitemCount);
+
+        SceneManager.LoadScene("MainMenu");
+        loader = Loader();
+        loader.gameObject.SendMessage("Start");
+        Assert.DoesNotContain(loader.Levels, l => l.activeSelf);
+    }
 }
