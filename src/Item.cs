@@ -10,8 +10,8 @@ public class Item : MonoBehaviour {
     public float waitTime = 5f;
 
     private IEnumerator ReScore() {
-        // A fixed ten-second delay passes before this piece can score again.
-        yield return new WaitForSeconds(10.0f);
+        // The cooldown (waitTime) passes before this piece can score again.
+        yield return new WaitForSeconds(waitTime);
         //조각의 상태를 판단후 입수가능하게 만듬.
         taken = false;
     }

@@ -73,12 +73,13 @@ public class GameTests
         Assert.Same(manager, trigger.manager);
         var item = new GameObject { tag = "Item" };
         item.AddComponent<Item>().score = 3;
+        item.GetComponent<Item>().waitTime = 2f;
         var itemCollider = item.AddComponent<Collider>();
 
         trigger.gameObject.SendMessage("OnTriggerEnter", itemCollider);
         trigger.gameObject.SendMessage("OnTriggerEnter", itemCollider);
         Assert.Equal(3, manager.TotalScore);
-        Time.Pass(9.5f);
+        Time.Pass(1.5f);
         trigger.gameObject.SendMessage("OnTriggerEnter", itemCollider);
         Assert.Equal(3, manager.TotalScore);
         Time.Pass(0.5f);
