@@ -20,8 +20,7 @@ public class Item : MonoBehaviour {
         // Hitting "scene" removes the item and lowers the total item count.
         if (other.gameObject.tag == "scene") {
             //destroy the first then destroy the block.
-            Item _Item = GetComponent<Item>();
-            Destroy(_Item);
+            Destroy(GetComponent<Item>());
             ItemManager.TotalitemCount--;
             Destroy (gameObject);
         }
