@@ -30,9 +30,6 @@ public class Global
 
     //PLAYER HEALTH RELATED
     public static float playerHealth = 100;
-    /// <summary>
-    /// 50 * 0.01 gives 0.5.
-    /// </summary>
     public static float playerHealthDecRatio = 50f * 0.01f;
 
     // HELI FUEL
