@@ -11,19 +11,8 @@ int missionUnlock = args.Length > 0 ? int.Parse(args[0]) : 1;
 int level = args.Length > 1 ? int.Parse(args[1]) : 1;
 
 // Menu scene
-SceneManager.LoadScene("Menu");
 PlayerPrefs.SetInt("MissionUnlock", missionUnlock);
-var menu = new GameObject().AddComponent<LevelSelectionController>();
-menu.scene_Name = "Game";
-menu.levels = new Button[5];
-menu.lockimgelist = new GameObject[5];
-for (int i = 0; i < 5; i++) {
-    menu.levels[i] = new GameObject().AddComponent<Button>();
-    menu.levels[i].interactable = false;
-    menu.lockimgelist[i] = new GameObject();
-}
-menu.loadingImg = new GameObject();
-menu.loadingImg.SetActive(false);
+var menu = MenuScene.Load();
 menu.gameObject.SendMessage("Start");
 Console.WriteLine("Open levels: " + string.Join(", ", Enumerable.Range(0, 5).Where(i => menu.levels[i].interactable)));
 if (!menu.levels[level].interactable) {

@@ -142,22 +142,6 @@ public class GameTests
         Assert.Equal(3, ads.interstitialsAsked);
     }
 
-    static LevelSelectionController Menu() {
-        SceneManager.LoadScene("Menu");
-        var menu = new GameObject().AddComponent<LevelSelectionController>();
-        menu.scene_Name = "Game";
-        menu.levels = new Button[5];
-        menu.lockimgelist = new GameObject[5];
-        for (int i = 0; i < 5; i++) {
-            menu.levels[i] = new GameObject().AddComponent<Button>();
-            menu.levels[i].interactable = false;
-            menu.lockimgelist[i] = new GameObject();
-        }
-        menu.loadingImg = new GameObject();
-        menu.loadingImg.SetActive(false);
-        return menu;
-    }
-
     static LevelLoader Loader() {
         var loader = new GameObject().AddComponent<LevelLoader>();
         var parent = new GameObject().transform;
@@ -175,7 +159,7 @@ public class GameTests
     [Fact]
     public void TheMenuOpensTheUnlockedLevels() {
         PlayerPrefs.SetInt("MissionUnlock", 2);
-        var menu = Menu();
+        var menu = MenuScene.Load();
         menu.gameObject.SendMessage("Start");
         Assert.Equal(new[] { true, true, true, false, false }, menu.levels.Select(b => b.interactable));
         Assert.Equal(new[] { false, false, false, true, true }, menu.lockimgelist.Select(l => l.activeSelf));
@@ -196,7 +180,7 @@ public class GameTests
 
     [Fact]
     public void TheLoaderActivatesThePickedLevel() {
-        Menu().levelbtnClick(3);
+        MenuScene.Load().levelbtnClick(3);
         var loader = Loader();
         loader.gameObject.SendMessage("Start");
         Assert.True(loader.Levels[3].activeSelf);
